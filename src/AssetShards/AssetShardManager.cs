@@ -480,7 +480,13 @@ namespace AssetShards
 
 		public static string LogAllLoadedAssets()
 		{
-            return "Unfinished, create a new description table so objects long and stringy data can be injected into a file for retrieval/reading";
+            StringBuilder logOutput = new StringBuilder();
+			logOutput.Append("\n[Loaded Assets Report](AssetShard)\n************************\n");
+			foreach (var loadedAsset in s_loadedAssetsLookup)
+			{
+				logOutput.Append("[Loaded asset](AssetShard) " + loadedAsset.Key + " - " + loadedAsset.Value.name + "\n");
+			}
+			return logOutput.ToString();
 		}
 
 	}

@@ -158,6 +158,21 @@ namespace AssetShards
         }
 
         /// <summary>
+        /// The shard's scene, loaded from GetShardScenePath.
+        /// </summary>
+        public string m_sceneName = "";
+
+        /// <summary>
+        /// The keys of m_pathLookupTable, in the order of the manifest file.
+        /// </summary>
+        public System.Collections.Generic.List<string> m_pathLookupKeys = new System.Collections.Generic.List<string>();
+
+        /// <summary>
+        /// Asset key to its two paths: the asset's path, then its key in s_loadedAssetsLookup.
+        /// </summary>
+        public System.Collections.Generic.Dictionary<string, string[]> m_pathLookupTable = new System.Collections.Generic.Dictionary<string, string[]>();
+
+        /// <summary>
         /// Closed string-to-object form of the serializable dictionary, used as the type of Assets.
         /// </summary>
         [System.Serializable]

@@ -107,6 +107,17 @@ namespace AssetShards
 		{
 		}
 
+		public enum LoadType
+		{
+			Custom
+		}
+
+		public LoadType m_loaderType;
+
+		public string m_callbackTag;
+
+		public Action m_finishedCallback;
+
 		private static readonly IntPtr NativeFieldInfoPtr_m_queue;
 
 		private static readonly IntPtr NativeMethodInfoPtr_Update_Public_Void_0;

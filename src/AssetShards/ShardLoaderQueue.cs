@@ -178,6 +178,19 @@ namespace AssetShards
 		{
 		}
 
+		/// <summary>
+		/// The shards to load in order, and how many of them have been started.
+		/// </summary>
+		public List<string> m_queue = new List<string>();
+
+		public int m_loadedIndex;
+
+		public string m_debugTag;
+
+		public string m_callbackTag;
+
+		public Action m_finishedCallback;
+
 		private static readonly IntPtr NativeFieldInfoPtr_BundleName;
 
 		private static readonly IntPtr NativeFieldInfoPtr_Shards;
