@@ -57,8 +57,6 @@ namespace Il2CppSystem.Collections.Generic
 		{
 		}
 
-		public int Count => Contents.Count;
-
 		public TValue this[TKey key]
 		{
 			get => Contents[key];

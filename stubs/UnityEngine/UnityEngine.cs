@@ -72,10 +72,6 @@ namespace UnityEngine
 		public ScriptableObject(IntPtr pointer) : base(pointer)
 		{
 		}
-
-		public ScriptableObject()
-		{
-		}
 	}
 
 	public class GameObject : Object
