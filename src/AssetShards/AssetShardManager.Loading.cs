@@ -58,10 +58,11 @@ namespace AssetShards
 			IncreaseShardDependencyCount(shardName);
 			SceneManager.LoadSceneAsync(GetShardScenePath(shardManifest), LoadSceneMode.Additive).completed += delegate (AsyncOperation operation)
 			{
+				AssetShardManifest.DictionaryOfStringAndObject assets = shardManifest.Assets;
 				foreach (string key in shardManifest.m_pathLookupKeys)
 				{
 					string[] paths = shardManifest.m_pathLookupTable[key];
-					if (shardManifest.Assets.TryGetValue(key, out UnityEngine.Object asset))
+					if (assets.TryGetValue(key, out UnityEngine.Object asset))
 					{
 						s_loadedAssetsLookup[paths[1]] = asset;
 					}
