@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using Il2CppInterop.Runtime.InteropTypes.Arrays;
 using UnityEngine;
 using Xunit;
@@ -115,7 +116,7 @@ namespace AssetShards.Tests
 		}
 
 		[Fact]
-		public void UnloadingRemovesAShardsAssetsOnlyWithItsLastDependency()
+		public void UnloadingRemovesAShardsAssetsAndManifestOnlyWithItsLastDependency()
 		{
 			WriteShard("Shared_0", new[] { "Crate" });
 			WriteShard("Shared_1", new[] { "Barrel" });
@@ -125,13 +126,16 @@ namespace AssetShards.Tests
 
 			AssetShardManager.UnloadShardAsync("Shared_0");
 			Assert.True(AssetShardManager.s_loadedAssetsLookup.ContainsKey("lookup/Crate"));
+			Assert.True(AssetShardManager.TryGetLoadedManifest("Shared_0", out _));
+			AssetShardManager.UnloadShardAsync("Shared_0", null, "second");
+			Assert.False(AssetShardManager.s_loadedAssetsLookup.ContainsKey("lookup/Crate"));
 			Assert.False(AssetShardManager.TryGetLoadedManifest("Shared_0", out _));
 
 			AssetShardManager.UnloadShardAsync("Startup_5");
 			Assert.Equal("", ErrorLog);
 
 			AssetShardManager.UnloadMultipleShardsAsync(new Il2CppStringArray(new[] { "Enemy_5", "Shared_1" }), "test");
-			Assert.Contains("Tried to unload a shard that didn't have a manifest loaded - (Enemy_5) - ", ErrorLog);
+			Assert.EndsWith("Tried to unload a shard that didn't have a manifest loaded - (Enemy_5) - test", ErrorLog);
 			Assert.False(AssetShardManager.s_loadedAssetsLookup.ContainsKey("lookup/Barrel"));
 			Assert.False(AssetShardManager.TryGetLoadedManifest("Shared_1", out _));
 		}
@@ -178,6 +182,18 @@ namespace AssetShards.Tests
 
 			AssetShardManager.OnFactoryBuildStart();
 			Assert.Equal("\n[Success Report](AssetShard)\n************************\n\n[Main Report](AssetShard)\n************************\n", AssetShardManager.ForceWriteBuildLogToDisk());
+		}
+
+		[Fact]
+		public void OnFactoryBuildDoneWritesTheBuildLogToDisk()
+		{
+			AssetShardManager.OnFactoryBuildStart();
+			WriteShard("Shared_0", new[] { "Crate" }, "Lost");
+			AssetShardManager.LoadShardAsync("Shared_0", operation => { });
+			AssetShardManager.OnFactoryBuildDone();
+			string written = File.ReadAllText(AssetShardManager.GetManifestBasePath() + "AssetShardBuildLog.txt");
+			Assert.Contains("\n[Failed to find asset](AssetShard) Assets/Lost.prefab\n", written);
+			Assert.Equal(AssetShardManager.ForceWriteBuildLogToDisk(), written);
 		}
 
 		[Fact]

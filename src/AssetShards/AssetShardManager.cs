@@ -346,7 +346,7 @@ namespace AssetShards
 			// and the rest still proceed.
 			foreach (string shard in shards)
 			{
-				UnloadShardAsync(shard);
+				UnloadShardAsync(shard, null, debug);
 			}
 		}
 
@@ -354,8 +354,8 @@ namespace AssetShards
         {
             if (TryGetLoadedManifest(shardName, out AssetShardManifest shardManifest))
             {
-                // Asset lookup entries are only removed when DecreaseShardDependencyCount returns
-                // true, but the manifest is deregistered either way.
+                // Asset lookup entries and the manifest are only removed when
+                // DecreaseShardDependencyCount returns true.
                 if (AssetShardManager.DecreaseShardDependencyCount(shardName, out int _))
                 {
 					Log("Removing shard "+shardName +" from the database");
@@ -370,9 +370,9 @@ namespace AssetShards
 							AssetShardManager.s_loadedAssetsLookup.Remove(assetPath);
 						}
 					}
-				}
 
-				DeregisterManifest(shardManifest);
+					DeregisterManifest(shardManifest);
+				}
 			} else
             {
                 //For startup script, we assume it is the starting map, so it isn't registered - we load that before we ever have a chance to unload it
@@ -450,6 +450,7 @@ namespace AssetShards
 			logOutput.Append("\n[Main Report](AssetShard)\n************************\n");
 			logOutput.Append(AssetShardManager.Current.m_assetShardBuildLog);
 
+			System.IO.File.WriteAllText(GetManifestBasePath() + "AssetShardBuildLog.txt", logOutput.ToString());
 			return logOutput.ToString();
 
 		}
