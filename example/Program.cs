@@ -4,6 +4,7 @@ using System.Linq;
 using AssetShards;
 using Il2CppInterop.Runtime.InteropTypes.Arrays;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 // Does the game's part on the stand-in engine: the engine creates the manager and runs a frame at a
 // time, the game sets it up and asks for its bundles. The first argument is the folder that holds
@@ -24,6 +25,7 @@ int frame = 0;
 for (; frame < maxFrames && !(AssetShardManager.StartupAssetsIsLoaded && AssetShardManager.SharedAssetsIsLoaded && AssetShardManager.EnemyAssetsIsLoaded); frame++)
 {
 	manager.gameObject.SendMessage("Update");
+	SceneManager.EndFrame();
 }
 if (frame == maxFrames)
 {

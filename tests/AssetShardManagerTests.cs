@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using Il2CppInterop.Runtime.InteropTypes.Arrays;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace AssetShards.Tests
@@ -10,7 +11,7 @@ namespace AssetShards.Tests
 	{
 		/// <summary>
 		/// Writes two shards of the bundle, named so that ordinal order differs from number order,
-		/// and one of another bundle; then loads the bundle in one frame.
+		/// and one of another bundle; then loads the bundle, a shard a frame.
 		/// </summary>
 		private void AssertBundleLoads(string bundle, string otherBundle, Action load, Func<bool> isLoaded, Action<Action> subscribe, Action<Action> unsubscribe)
 		{
@@ -18,15 +19,23 @@ namespace AssetShards.Tests
 			WriteShard(bundle + "_10", new[] { bundle + "Ten" });
 			WriteShard(otherBundle + "_0", new[] { otherBundle + "Zero" });
 			int fired = 0;
-			Action handler = () => fired++;
+			bool lastShardLoadedWhenFired = false;
+			Action handler = () =>
+			{
+				fired++;
+				lastShardLoadedWhenFired = AssetShardManager.s_loadedAssetsLookup.ContainsKey("lookup/" + bundle + "Two");
+			};
 			subscribe(handler);
 			try
 			{
 				load();
 				Assert.False(isLoaded());
 				RunFrame();
+				Assert.False(isLoaded());
+				RunFrame();
 				Assert.True(isLoaded());
 				Assert.Equal(1, fired);
+				Assert.True(lastShardLoadedWhenFired);
 				int first = BuildLog.IndexOf("Loading Shard - " + bundle + "_10");
 				Assert.True(first >= 0 && first < BuildLog.IndexOf("Loading Shard - " + bundle + "_2"));
 				Assert.True(AssetShardManager.TryGetLoadedManifest(bundle + "_2", out AssetShardManifest manifest));
@@ -106,6 +115,7 @@ namespace AssetShards.Tests
 			WriteShard("Shared_0", new[] { "Crate" });
 			AsyncOperation loaded = null;
 			Assert.True(AssetShardManager.LoadShardAsync("Shared_0", operation => loaded = operation));
+			SceneManager.EndFrame();
 			Assert.Equal(1f, loaded.progress);
 			Assert.False(AssetShardManager.LoadShardAsync("Shared_0", operation => throw new InvalidOperationException()));
 			Assert.Equal(2, AssetShardManager.s_loadedShardDependencyCount["Shared_0"]);
@@ -173,6 +183,7 @@ namespace AssetShards.Tests
 			WriteShard("Startup_1", new string[0], "Ghost");
 			AssetShardManager.LoadStartupAssets();
 			RunFrame();
+			RunFrame();
 			Assert.False(AssetShardManager.s_loadedAssetsLookup.ContainsKey("lookup/Ghost"));
 			string report = AssetShardManager.ForceWriteBuildLogToDisk();
 			Assert.Single(report.Split('\n'), line => line == "[Failed to find asset](AssetShard) Assets/Ghost.prefab");
@@ -190,6 +201,7 @@ namespace AssetShards.Tests
 			AssetShardManager.OnFactoryBuildStart();
 			WriteShard("Shared_0", new[] { "Crate" }, "Lost");
 			AssetShardManager.LoadShardAsync("Shared_0", operation => { });
+			SceneManager.EndFrame();
 			AssetShardManager.OnFactoryBuildDone();
 			string written = File.ReadAllText(AssetShardManager.GetManifestBasePath() + "AssetShardBuildLog.txt");
 			Assert.Contains("\n[Failed to find asset](AssetShard) Assets/Lost.prefab\n", written);

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using AssetShards;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 // The manager, the engine stand-in and the working directory are shared by the whole process.
@@ -22,6 +23,8 @@ namespace AssetShards.Tests
 
 		protected ManagerFixture()
 		{
+			// Loads a previous test left running end before the state is reset.
+			SceneManager.EndFrame();
 			Directory.SetCurrentDirectory(m_folder);
 			Directory.CreateDirectory(AssetShardManager.GetManifestBasePath());
 			AssetShardManager.Current = null;
@@ -57,6 +60,7 @@ namespace AssetShards.Tests
 		protected void RunFrame()
 		{
 			m_manager.gameObject.SendMessage("Update");
+			SceneManager.EndFrame();
 		}
 
 		protected static string BuildLog => AssetShardManager.Current.m_assetShardBuildLog;

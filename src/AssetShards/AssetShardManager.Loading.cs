@@ -11,6 +11,11 @@ namespace AssetShards
 	public partial class AssetShardManager
 	{
 		/// <summary>
+		/// The last shard load started, which Update waits for before the queue moves on.
+		/// </summary>
+		private static AsyncOperation s_shardLoadOperation;
+
+		/// <summary>
 		/// Queues a loader for the bundle's shards: the shard files whose name starts with the
 		/// bundle's name, in ordinal order of name. A bundle with none finishes on the next Update.
 		/// </summary>
@@ -56,7 +61,8 @@ namespace AssetShards
 			RegisterManifest(shardManifest);
 			ResetShardDependencyCount(shardName);
 			IncreaseShardDependencyCount(shardName);
-			SceneManager.LoadSceneAsync(GetShardScenePath(shardManifest), LoadSceneMode.Additive).completed += delegate (AsyncOperation operation)
+			s_shardLoadOperation = SceneManager.LoadSceneAsync(GetShardScenePath(shardManifest), LoadSceneMode.Additive);
+			s_shardLoadOperation.completed += delegate (AsyncOperation operation)
 			{
 				AssetShardManifest.DictionaryOfStringAndObject assets = shardManifest.Assets;
 				foreach (string key in shardManifest.m_pathLookupKeys)

@@ -337,7 +337,7 @@ namespace AssetShards
 
         private void Update()
         {
-            UpdateShardQueue();
+            UpdateShardQueue(s_shardLoadOperation);
         }
 
 		public static void UnloadMultipleShardsAsync(Il2CppStringArray shards, string debug = "")
@@ -372,6 +372,7 @@ namespace AssetShards
 					}
 
 					DeregisterManifest(shardManifest);
+					SceneManager.UnloadSceneAsync(GetShardScenePath(shardManifest)).completed += delegate (AsyncOperation operation) { callback?.Invoke(operation); };
 				}
 			} else
             {

@@ -29,5 +29,18 @@ namespace Il2CppSystem
 
 	public class Action<T> : Object
 	{
+		private readonly System.Action<T> m_action;
+
+		private Action(System.Action<T> action)
+		{
+			m_action = action;
+		}
+
+		public static implicit operator Action<T>(System.Action<T> action) => new Action<T>(action);
+
+		public void Invoke(T obj)
+		{
+			m_action(obj);
+		}
 	}
 }

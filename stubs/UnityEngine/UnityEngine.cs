@@ -1,7 +1,8 @@
 // Plain stand-in for the Unity engine, which is not rebuilt here: just what the project's code
 // calls, so that it runs. Engine objects are native objects of the stand-in IL2CPP runtime.
-// GameObjects hold their components and deliver messages (Awake, Update) to them; scene loads
-// complete at once, since there are no scene files and nothing is instantiated.
+// GameObjects hold their components and deliver messages (Awake, Update) to them; scene loads and
+// unloads complete when the host ends the frame, since there are no scene files and nothing is
+// instantiated.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -171,11 +172,32 @@ namespace UnityEngine.SceneManagement
 
 	public static class SceneManager
 	{
+		private static readonly List<AsyncOperation> s_pendingOperations = new List<AsyncOperation>();
+
 		public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
 		{
 			AsyncOperation operation = new AsyncOperation();
-			operation.Complete();
+			s_pendingOperations.Add(operation);
 			return operation;
+		}
+
+		public static AsyncOperation UnloadSceneAsync(string sceneName)
+		{
+			return LoadSceneAsync(sceneName, LoadSceneMode.Additive);
+		}
+
+		/// <summary>
+		/// The stand-in's own call, made by the host at the end of each frame: the operations
+		/// started before it complete; those started by their handlers wait for the next frame.
+		/// </summary>
+		public static void EndFrame()
+		{
+			AsyncOperation[] operations = s_pendingOperations.ToArray();
+			s_pendingOperations.Clear();
+			foreach (AsyncOperation operation in operations)
+			{
+				operation.Complete();
+			}
 		}
 	}
 }
