@@ -108,7 +108,7 @@ public class ShardManifest_Example : MonoBehaviour
 			// The field address is the object address plus the offset the runtime reports for this
 			// field.
 			IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(ShardManifest_Example.NativeFieldInfoPtr_m_shardToLoad);
-			return IL2CPP.Il2CppStringToManaged(*(IntPtr*)((void*)intPtr));
+			return IL2CPP.Il2CppStringToManaged(*(IntPtr*)intPtr);
 		}
 		set
 		{
@@ -124,7 +124,7 @@ public class ShardManifest_Example : MonoBehaviour
 		get
 		{
 			IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(ShardManifest_Example.NativeFieldInfoPtr_m_instructions);
-			return IL2CPP.Il2CppStringToManaged(*(IntPtr*)((void*)intPtr));
+			return IL2CPP.Il2CppStringToManaged(*(IntPtr*)intPtr);
 		}
 		set
 		{
@@ -138,7 +138,7 @@ public class ShardManifest_Example : MonoBehaviour
 		get
 		{
 			IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(ShardManifest_Example.NativeFieldInfoPtr_m_goInstances);
-			IntPtr intPtr2 = *(IntPtr*)((void*)intPtr);
+			IntPtr intPtr2 = *(IntPtr*)intPtr;
 			Il2CppSystem.Collections.Generic.List<GameObject> result;
 			// A zero field reads as null. Otherwise each read builds a new wrapper, so two reads
 			// give distinct wrapper objects over the same native list.

@@ -56,9 +56,9 @@ namespace AssetShards
         public unsafe void RegisterWithManager()
         {
             System.IntPtr value;
-            IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)this);
+            IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
             System.IntPtr* intPtr = (System.IntPtr*)(void*)null;
-            System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_RegisterWithManager_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)this), (void**)intPtr, out value);
+            System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_RegisterWithManager_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, out value);
             // Turns an exception raised inside the native method into a managed throw. Without
             // this check a native failure would go unnoticed by the caller.
             Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
@@ -73,9 +73,9 @@ namespace AssetShards
         public unsafe void DeregisterWithManager()
         {
             System.IntPtr value;
-            IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)this);
+            IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
             System.IntPtr* intPtr = (System.IntPtr*)(void*)null;
-            System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_DeregisterWithManager_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)this), (void**)intPtr, out value);
+            System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_DeregisterWithManager_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, out value);
             Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
         }
 
@@ -98,7 +98,7 @@ namespace AssetShards
         {
             System.IntPtr value;
             System.IntPtr* intPtr = (System.IntPtr*)(void*)null;
-            System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)this), (void**)intPtr, out value);
+            System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, out value);
             Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
         }
 
@@ -111,13 +111,13 @@ namespace AssetShards
             {
                 // Reads the field at its native offset. A zero pointer becomes null. Each read
                 // builds a new wrapper, so compare results by pointer rather than by reference.
-                System.IntPtr num1 = *(System.IntPtr*)((byte*)(void*)IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)this) + (int)IL2CPP.il2cpp_field_get_offset(AssetShards.AssetShardManifest.NativeFieldInfoPtr_Assets)); AssetShards.AssetShardManifest.DictionaryOfStringAndObject result; if ((nint)num1 != global::System.IntPtr.Zero) result = new AssetShards.AssetShardManifest.DictionaryOfStringAndObject(num1); else result = null!; return result;
+                System.IntPtr num1 = *(System.IntPtr*)((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(AssetShards.AssetShardManifest.NativeFieldInfoPtr_Assets)); AssetShards.AssetShardManifest.DictionaryOfStringAndObject result; if (num1 != global::System.IntPtr.Zero) result = new AssetShards.AssetShardManifest.DictionaryOfStringAndObject(num1); else result = null!; return result;
             }
             set
             {
                 // Stores through the GC write barrier so the native collector sees the new
                 // reference. A raw pointer write would bypass it.
-                nint num1 = IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)this); System.IntPtr num2 = IL2CPP.Il2CppObjectBaseToPtr((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)value); IL2CPP.il2cpp_gc_wbarrier_set_field(num1, (System.IntPtr)((byte*)(void*)num1 + (int)IL2CPP.il2cpp_field_get_offset(AssetShards.AssetShardManifest.NativeFieldInfoPtr_Assets)), num2);
+                nint num1 = IL2CPP.Il2CppObjectBaseToPtrNotNull(this); System.IntPtr num2 = IL2CPP.Il2CppObjectBaseToPtr(value); IL2CPP.il2cpp_gc_wbarrier_set_field(num1, (System.IntPtr)((byte*)num1 + (int)IL2CPP.il2cpp_field_get_offset(AssetShards.AssetShardManifest.NativeFieldInfoPtr_Assets)), num2);
             }
         }
 
@@ -132,11 +132,11 @@ namespace AssetShards
                 nint value = default(nint);
                 // Static fields have no instance offset, so the value is copied into a local
                 // first. Zero means unset and yields null.
-                System.IntPtr num1 = default(System.IntPtr); IL2CPP.il2cpp_field_static_get_value(AssetShards.AssetShardManifest.NativeFieldInfoPtr_s_mainIndex, &value); num1 = value; AssetShards.AssetShardManifestMainIndex result; if ((nint)num1 != global::System.IntPtr.Zero) result = new AssetShards.AssetShardManifestMainIndex(num1); else result = null!; return result;
+                System.IntPtr num1 = default(System.IntPtr); IL2CPP.il2cpp_field_static_get_value(AssetShards.AssetShardManifest.NativeFieldInfoPtr_s_mainIndex, &value); num1 = value; AssetShards.AssetShardManifestMainIndex result; if (num1 != global::System.IntPtr.Zero) result = new AssetShards.AssetShardManifestMainIndex(num1); else result = null!; return result;
             }
             set
             {
-                System.IntPtr num1 = IL2CPP.Il2CppObjectBaseToPtr((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)value); IL2CPP.il2cpp_field_static_set_value(AssetShards.AssetShardManifest.NativeFieldInfoPtr_s_mainIndex, (void*)num1);
+                System.IntPtr num1 = IL2CPP.Il2CppObjectBaseToPtr(value); IL2CPP.il2cpp_field_static_set_value(AssetShards.AssetShardManifest.NativeFieldInfoPtr_s_mainIndex, (void*)num1);
             }
         }
 
@@ -149,11 +149,11 @@ namespace AssetShards
             get
             {
                 nint value = default(nint);
-                System.IntPtr num1 = default(System.IntPtr); IL2CPP.il2cpp_field_static_get_value(AssetShards.AssetShardManifest.NativeFieldInfoPtr_s_manifests, &value); num1 = value; Il2CppSystem.Collections.Generic.Dictionary<string, AssetShards.AssetShardManifest> result; if ((nint)num1 != global::System.IntPtr.Zero) result = new Il2CppSystem.Collections.Generic.Dictionary<string, AssetShards.AssetShardManifest>(num1); else result = null!; return result;
+                System.IntPtr num1 = default(System.IntPtr); IL2CPP.il2cpp_field_static_get_value(AssetShards.AssetShardManifest.NativeFieldInfoPtr_s_manifests, &value); num1 = value; Il2CppSystem.Collections.Generic.Dictionary<string, AssetShards.AssetShardManifest> result; if (num1 != global::System.IntPtr.Zero) result = new Il2CppSystem.Collections.Generic.Dictionary<string, AssetShards.AssetShardManifest>(num1); else result = null!; return result;
             }
             set
             {
-                System.IntPtr num1 = IL2CPP.Il2CppObjectBaseToPtr((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)value); IL2CPP.il2cpp_field_static_set_value(AssetShards.AssetShardManifest.NativeFieldInfoPtr_s_manifests, (void*)num1);
+                System.IntPtr num1 = IL2CPP.Il2CppObjectBaseToPtr(value); IL2CPP.il2cpp_field_static_set_value(AssetShards.AssetShardManifest.NativeFieldInfoPtr_s_manifests, (void*)num1);
             }
         }
 
@@ -196,7 +196,7 @@ namespace AssetShards
             {
                 System.IntPtr value;
                 System.IntPtr* intPtr = (System.IntPtr*)(void*)null;
-                System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)this), (void**)intPtr, out value);
+                System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, out value);
                 Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
             }
             

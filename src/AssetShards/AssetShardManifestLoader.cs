@@ -44,9 +44,9 @@ namespace AssetShards
         public unsafe void Awake()
         {
             System.IntPtr value;
-            IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)this);
+            IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
             System.IntPtr* intPtr = (System.IntPtr*)(void*)null;
-            System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Awake_Private_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)this), (void**)intPtr, out value);
+            System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Awake_Private_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, out value);
             Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
         }
 
@@ -59,9 +59,9 @@ namespace AssetShards
         public unsafe void OnDestroy()
         {
             System.IntPtr value;
-            IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)this);
+            IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
             System.IntPtr* intPtr = (System.IntPtr*)(void*)null;
-            System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_OnDestroy_Private_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)this), (void**)intPtr, out value);
+            System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_OnDestroy_Private_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, out value);
             Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
         }
 
@@ -84,7 +84,7 @@ namespace AssetShards
         {
             System.IntPtr value;
             System.IntPtr* intPtr = (System.IntPtr*)(void*)null;
-            System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)this), (void**)intPtr, out value);
+            System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, out value);
             Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
         }
 
@@ -96,13 +96,13 @@ namespace AssetShards
             get
             {
                 // Each read builds a new wrapper over the same native object.
-                System.IntPtr num1 = *(System.IntPtr*)((byte*)(void*)IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)this) + (int)IL2CPP.il2cpp_field_get_offset(AssetShards.AssetShardManifestLoader.NativeFieldInfoPtr_m_shardManifest)); AssetShards.AssetShardManifest result; if ((nint)num1 != global::System.IntPtr.Zero) result = new AssetShards.AssetShardManifest(num1); else result = null; return result;
+                System.IntPtr num1 = *(System.IntPtr*)((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(AssetShards.AssetShardManifestLoader.NativeFieldInfoPtr_m_shardManifest)); AssetShards.AssetShardManifest result; if (num1 != global::System.IntPtr.Zero) result = new AssetShards.AssetShardManifest(num1); else result = null; return result;
             }
             set
             {
                 // Writes through the GC write barrier so the native collector tracks the stored
                 // reference.
-                nint num1 = IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)this); System.IntPtr num2 = IL2CPP.Il2CppObjectBaseToPtr((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)value); IL2CPP.il2cpp_gc_wbarrier_set_field(num1, (System.IntPtr)((byte*)(void*)num1 + (int)IL2CPP.il2cpp_field_get_offset(AssetShards.AssetShardManifestLoader.NativeFieldInfoPtr_m_shardManifest)), num2);
+                nint num1 = IL2CPP.Il2CppObjectBaseToPtrNotNull(this); System.IntPtr num2 = IL2CPP.Il2CppObjectBaseToPtr(value); IL2CPP.il2cpp_gc_wbarrier_set_field(num1, (System.IntPtr)((byte*)num1 + (int)IL2CPP.il2cpp_field_get_offset(AssetShards.AssetShardManifestLoader.NativeFieldInfoPtr_m_shardManifest)), num2);
             }
         }
     }

@@ -47,7 +47,7 @@ namespace AssetShards
         {
             System.IntPtr value;
             System.IntPtr* intPtr = (System.IntPtr*)(void*)null;
-            System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)this), (void**)intPtr, out value);
+            System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, out value);
             Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
         }
 
@@ -61,13 +61,13 @@ namespace AssetShards
             {
                 // A zero pointer yields null. Otherwise a new wrapper is built on every read, so
                 // compare results by pointer.
-                System.IntPtr num1 = *(System.IntPtr*)((byte*)(void*)IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)this) + (int)IL2CPP.il2cpp_field_get_offset(AssetShards.AssetShardManifestMainIndex.NativeFieldInfoPtr_AssetShardLookup)); AssetShards.AssetShardManifestMainIndex.DictionaryOfStringAndString result; if ((nint)num1 != global::System.IntPtr.Zero) result = new AssetShards.AssetShardManifestMainIndex.DictionaryOfStringAndString(num1); else result = null; return result;
+                System.IntPtr num1 = *(System.IntPtr*)((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(AssetShards.AssetShardManifestMainIndex.NativeFieldInfoPtr_AssetShardLookup)); AssetShards.AssetShardManifestMainIndex.DictionaryOfStringAndString result; if (num1 != global::System.IntPtr.Zero) result = new AssetShards.AssetShardManifestMainIndex.DictionaryOfStringAndString(num1); else result = null; return result;
             }
             set
             {
                 // The GC write barrier keeps the native collector aware of the newly stored
                 // dictionary.
-                nint num1 = IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)this); System.IntPtr num2 = IL2CPP.Il2CppObjectBaseToPtr((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)value); IL2CPP.il2cpp_gc_wbarrier_set_field(num1, (System.IntPtr)((byte*)(void*)num1 + (int)IL2CPP.il2cpp_field_get_offset(AssetShards.AssetShardManifestMainIndex.NativeFieldInfoPtr_AssetShardLookup)), num2);
+                nint num1 = IL2CPP.Il2CppObjectBaseToPtrNotNull(this); System.IntPtr num2 = IL2CPP.Il2CppObjectBaseToPtr(value); IL2CPP.il2cpp_gc_wbarrier_set_field(num1, (System.IntPtr)((byte*)num1 + (int)IL2CPP.il2cpp_field_get_offset(AssetShards.AssetShardManifestMainIndex.NativeFieldInfoPtr_AssetShardLookup)), num2);
             }
         }
 
@@ -96,7 +96,7 @@ namespace AssetShards
             {
                 System.IntPtr value;
                 System.IntPtr* intPtr = (System.IntPtr*)(void*)null;
-                System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)this), (void**)intPtr, out value);
+                System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, out value);
                 Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
             }
             

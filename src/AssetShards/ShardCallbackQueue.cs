@@ -39,7 +39,7 @@ namespace AssetShards
 			get
 			{
 				IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(ShardCallbackQueue.NativeFieldInfoPtr_m_queue);
-				IntPtr intPtr2 = *(IntPtr*)((void*)intPtr);
+				IntPtr intPtr2 = *(IntPtr*)intPtr;
 				Il2CppSystem.Collections.Generic.Queue<Il2CppSystem.Action> result;
 				// A zero field reads as null. Otherwise each read builds a new wrapper over the
 				// same native queue.

@@ -43,7 +43,7 @@ namespace AssetShards
 			get
 			{
 				IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(ShardLoaderQueue.NativeFieldInfoPtr_BundleName);
-				return IL2CPP.Il2CppStringToManaged(*(IntPtr*)((void*)intPtr));
+				return IL2CPP.Il2CppStringToManaged(*(IntPtr*)intPtr);
 			}
 			set
 			{
@@ -57,7 +57,7 @@ namespace AssetShards
 			get
 			{
 				IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(ShardLoaderQueue.NativeFieldInfoPtr_Shards);
-				IntPtr intPtr2 = *(IntPtr*)((void*)intPtr);
+				IntPtr intPtr2 = *(IntPtr*)intPtr;
 				Il2CppSystem.Collections.Generic.Queue<string> result;
 				// A zero field reads as null. Otherwise a new wrapper is built over the stored
 				// pointer, so calls on it act on the native queue held by this object.
@@ -84,7 +84,7 @@ namespace AssetShards
 			get
 			{
 				IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(ShardLoaderQueue.NativeFieldInfoPtr_WaitingForShards);
-				IntPtr intPtr2 = *(IntPtr*)((void*)intPtr);
+				IntPtr intPtr2 = *(IntPtr*)intPtr;
 				Il2CppSystem.Collections.Generic.List<string> result;
 				if (intPtr2 == IntPtr.Zero)
 				{
@@ -108,7 +108,7 @@ namespace AssetShards
 			get
 			{
 				IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(ShardLoaderQueue.NativeFieldInfoPtr_Callback);
-				IntPtr intPtr2 = *(IntPtr*)((void*)intPtr);
+				IntPtr intPtr2 = *(IntPtr*)intPtr;
 				Il2CppSystem.Action result;
 				// Null when no callback has been stored.
 				if (intPtr2 == IntPtr.Zero)
@@ -135,7 +135,7 @@ namespace AssetShards
 				IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(ShardLoaderQueue.NativeFieldInfoPtr_ShardsAtATime);
 				// Read straight from the field. An int holds no reference, so its setter writes
 				// the value without a write barrier, unlike the reference fields.
-				return *(int*)((void*)intPtr);
+				return *(int*)intPtr;
 			}
 			// Plain write of the value at the field address.
 			set
