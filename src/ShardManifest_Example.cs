@@ -52,7 +52,7 @@ public class ShardManifest_Example : MonoBehaviour
 		// object pointer.
 		IntPtr* intPtr2 = stackalloc IntPtr[1];
 		*intPtr2 = IL2CPP.Il2CppObjectBaseToPtr(async);
-		IntPtr intPtr3 = IL2CPP.il2cpp_runtime_invoke(ShardManifest_Example.NativeMethodInfoPtr_OnSceneLoaded_Private_Void_AsyncOperation_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr2, out intPtr);
+		IL2CPP.il2cpp_runtime_invoke(ShardManifest_Example.NativeMethodInfoPtr_OnSceneLoaded_Private_Void_AsyncOperation_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr2, out intPtr);
 		// A native exception comes back through the out pointer and is not thrown on its own; this
 		// call turns it into a managed throw.
 		Il2CppException.RaiseExceptionIfNecessary(intPtr);
@@ -66,7 +66,7 @@ public class ShardManifest_Example : MonoBehaviour
 		IntPtr intPtr;
 		IntPtr* intPtr2 = stackalloc IntPtr[1];
 		*intPtr2 = IL2CPP.Il2CppObjectBaseToPtr(async);
-		IntPtr intPtr3 = IL2CPP.il2cpp_runtime_invoke(ShardManifest_Example.NativeMethodInfoPtr_OnSceneUnloaded_Private_Void_AsyncOperation_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr2, out intPtr);
+		IL2CPP.il2cpp_runtime_invoke(ShardManifest_Example.NativeMethodInfoPtr_OnSceneUnloaded_Private_Void_AsyncOperation_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr2, out intPtr);
 		Il2CppException.RaiseExceptionIfNecessary(intPtr);
 	}
 
@@ -77,7 +77,7 @@ public class ShardManifest_Example : MonoBehaviour
 		IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
 		IntPtr intPtr;
 		// Update takes no parameters, so null is passed as the argument array.
-		IntPtr intPtr2 = IL2CPP.il2cpp_runtime_invoke(ShardManifest_Example.NativeMethodInfoPtr_Update_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out intPtr);
+		IL2CPP.il2cpp_runtime_invoke(ShardManifest_Example.NativeMethodInfoPtr_Update_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out intPtr);
 		Il2CppException.RaiseExceptionIfNecessary(intPtr);
 	}
 
@@ -90,7 +90,7 @@ public class ShardManifest_Example : MonoBehaviour
 	public unsafe ShardManifest_Example() : this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<ShardManifest_Example>.NativeClassPtr))
 	{
 		IntPtr intPtr;
-		IntPtr intPtr2 = IL2CPP.il2cpp_runtime_invoke(ShardManifest_Example.NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out intPtr);
+		IL2CPP.il2cpp_runtime_invoke(ShardManifest_Example.NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out intPtr);
 		Il2CppException.RaiseExceptionIfNecessary(intPtr);
 	}
 

@@ -57,8 +57,7 @@ namespace AssetShards
         {
             System.IntPtr value;
             IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-            System.IntPtr* intPtr = (System.IntPtr*)(void*)null;
-            System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_RegisterWithManager_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, out value);
+            IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_RegisterWithManager_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out value);
             // Turns an exception raised inside the native method into a managed throw. Without
             // this check a native failure would go unnoticed by the caller.
             Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
@@ -74,8 +73,7 @@ namespace AssetShards
         {
             System.IntPtr value;
             IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-            System.IntPtr* intPtr = (System.IntPtr*)(void*)null;
-            System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_DeregisterWithManager_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, out value);
+            IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_DeregisterWithManager_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out value);
             Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
         }
 
@@ -97,8 +95,7 @@ namespace AssetShards
                 this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<AssetShards.AssetShardManifest>.NativeClassPtr))
         {
             System.IntPtr value;
-            System.IntPtr* intPtr = (System.IntPtr*)(void*)null;
-            System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, out value);
+            IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out value);
             Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
         }
 
@@ -132,7 +129,7 @@ namespace AssetShards
                 nint value = default(nint);
                 // Static fields have no instance offset, so the value is copied into a local
                 // first. Zero means unset and yields null.
-                System.IntPtr num1 = default(System.IntPtr); IL2CPP.il2cpp_field_static_get_value(AssetShards.AssetShardManifest.NativeFieldInfoPtr_s_mainIndex, &value); num1 = value; AssetShards.AssetShardManifestMainIndex result; if (num1 != global::System.IntPtr.Zero) result = new AssetShards.AssetShardManifestMainIndex(num1); else result = null!; return result;
+                IL2CPP.il2cpp_field_static_get_value(AssetShards.AssetShardManifest.NativeFieldInfoPtr_s_mainIndex, &value); AssetShards.AssetShardManifestMainIndex result; if (value != global::System.IntPtr.Zero) result = new AssetShards.AssetShardManifestMainIndex(value); else result = null!; return result;
             }
             set
             {
@@ -149,7 +146,7 @@ namespace AssetShards
             get
             {
                 nint value = default(nint);
-                System.IntPtr num1 = default(System.IntPtr); IL2CPP.il2cpp_field_static_get_value(AssetShards.AssetShardManifest.NativeFieldInfoPtr_s_manifests, &value); num1 = value; Il2CppSystem.Collections.Generic.Dictionary<string, AssetShards.AssetShardManifest> result; if (num1 != global::System.IntPtr.Zero) result = new Il2CppSystem.Collections.Generic.Dictionary<string, AssetShards.AssetShardManifest>(num1); else result = null!; return result;
+                IL2CPP.il2cpp_field_static_get_value(AssetShards.AssetShardManifest.NativeFieldInfoPtr_s_manifests, &value); Il2CppSystem.Collections.Generic.Dictionary<string, AssetShards.AssetShardManifest> result; if (value != global::System.IntPtr.Zero) result = new Il2CppSystem.Collections.Generic.Dictionary<string, AssetShards.AssetShardManifest>(value); else result = null!; return result;
             }
             set
             {
@@ -195,8 +192,7 @@ namespace AssetShards
                     this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<AssetShards.AssetShardManifest.DictionaryOfStringAndObject>.NativeClassPtr))
             {
                 System.IntPtr value;
-                System.IntPtr* intPtr = (System.IntPtr*)(void*)null;
-                System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, out value);
+                IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out value);
                 Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
             }
             

@@ -45,8 +45,7 @@ namespace AssetShards
         {
             System.IntPtr value;
             IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-            System.IntPtr* intPtr = (System.IntPtr*)(void*)null;
-            System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Awake_Private_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, out value);
+            IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Awake_Private_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out value);
             Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
         }
 
@@ -60,8 +59,7 @@ namespace AssetShards
         {
             System.IntPtr value;
             IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-            System.IntPtr* intPtr = (System.IntPtr*)(void*)null;
-            System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_OnDestroy_Private_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, out value);
+            IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_OnDestroy_Private_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out value);
             Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
         }
 
@@ -83,8 +81,7 @@ namespace AssetShards
                 this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<AssetShards.AssetShardManifestLoader>.NativeClassPtr))
         {
             System.IntPtr value;
-            System.IntPtr* intPtr = (System.IntPtr*)(void*)null;
-            System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, out value);
+            IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out value);
             Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
         }
 

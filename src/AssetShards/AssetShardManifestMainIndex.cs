@@ -46,8 +46,7 @@ namespace AssetShards
                 this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<AssetShards.AssetShardManifestMainIndex>.NativeClassPtr))
         {
             System.IntPtr value;
-            System.IntPtr* intPtr = (System.IntPtr*)(void*)null;
-            System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, out value);
+            IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out value);
             Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
         }
 
@@ -95,8 +94,7 @@ namespace AssetShards
                     this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<AssetShards.AssetShardManifestMainIndex.DictionaryOfStringAndString>.NativeClassPtr))
             {
                 System.IntPtr value;
-                System.IntPtr* intPtr = (System.IntPtr*)(void*)null;
-                System.IntPtr value2 = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, out value);
+                IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out value);
                 Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
             }
             

@@ -69,7 +69,7 @@ namespace AssetShards
 			IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
 			IntPtr intPtr;
 			// Update takes no parameters, so null is passed as the argument array.
-			IntPtr intPtr2 = IL2CPP.il2cpp_runtime_invoke(ShardCallbackQueue.NativeMethodInfoPtr_Update_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out intPtr);
+			IL2CPP.il2cpp_runtime_invoke(ShardCallbackQueue.NativeMethodInfoPtr_Update_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out intPtr);
 			Il2CppException.RaiseExceptionIfNecessary(intPtr);
 		}
 
@@ -82,7 +82,7 @@ namespace AssetShards
 			// One-slot argument array holding the action as a native object pointer.
 			IntPtr* intPtr2 = stackalloc IntPtr[1];
 			*intPtr2 = IL2CPP.Il2CppObjectBaseToPtr(action);
-			IntPtr intPtr3 = IL2CPP.il2cpp_runtime_invoke(ShardCallbackQueue.NativeMethodInfoPtr_Enqueue_Public_Void_Action_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr2, out intPtr);
+			IL2CPP.il2cpp_runtime_invoke(ShardCallbackQueue.NativeMethodInfoPtr_Enqueue_Public_Void_Action_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr2, out intPtr);
 			// Rethrows as a managed exception any exception the native Enqueue reported through
 			// the out pointer.
 			Il2CppException.RaiseExceptionIfNecessary(intPtr);
@@ -96,7 +96,7 @@ namespace AssetShards
 		public unsafe ShardCallbackQueue() : this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<ShardCallbackQueue>.NativeClassPtr))
 		{
 			IntPtr intPtr;
-			IntPtr intPtr2 = IL2CPP.il2cpp_runtime_invoke(ShardCallbackQueue.NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out intPtr);
+			IL2CPP.il2cpp_runtime_invoke(ShardCallbackQueue.NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out intPtr);
 			Il2CppException.RaiseExceptionIfNecessary(intPtr);
 		}
 

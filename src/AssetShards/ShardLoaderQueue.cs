@@ -153,7 +153,7 @@ namespace AssetShards
 		public unsafe ShardLoaderQueue() : this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<ShardLoaderQueue>.NativeClassPtr))
 		{
 			IntPtr intPtr;
-			IntPtr intPtr2 = IL2CPP.il2cpp_runtime_invoke(ShardLoaderQueue.NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out intPtr);
+			IL2CPP.il2cpp_runtime_invoke(ShardLoaderQueue.NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out intPtr);
 			Il2CppException.RaiseExceptionIfNecessary(intPtr);
 		}
 
