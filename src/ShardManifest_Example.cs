@@ -47,15 +47,15 @@ public class ShardManifest_Example : MonoBehaviour
 		// Throws early if this wrapper holds no native object, before the argument buffer is
 		// built. The returned pointer is discarded.
 		IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-		IntPtr intPtr;
+		IntPtr exception;
 		// One-slot argument array for the single AsyncOperation parameter, passed as a native
 		// object pointer.
 		IntPtr* intPtr2 = stackalloc IntPtr[1];
 		*intPtr2 = IL2CPP.Il2CppObjectBaseToPtr(async);
-		IL2CPP.il2cpp_runtime_invoke(ShardManifest_Example.NativeMethodInfoPtr_OnSceneLoaded_Private_Void_AsyncOperation_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr2, out intPtr);
+		IL2CPP.il2cpp_runtime_invoke(ShardManifest_Example.NativeMethodInfoPtr_OnSceneLoaded_Private_Void_AsyncOperation_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr2, out exception);
 		// A native exception comes back through the out pointer and is not thrown on its own; this
 		// call turns it into a managed throw.
-		Il2CppException.RaiseExceptionIfNecessary(intPtr);
+		Il2CppException.RaiseExceptionIfNecessary(exception);
 	}
 
 	[CallerCount(0)]
@@ -63,11 +63,11 @@ public class ShardManifest_Example : MonoBehaviour
 	public unsafe void OnSceneUnloaded(AsyncOperation async)
 	{
 		IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-		IntPtr intPtr;
+		IntPtr exception;
 		IntPtr* intPtr2 = stackalloc IntPtr[1];
 		*intPtr2 = IL2CPP.Il2CppObjectBaseToPtr(async);
-		IL2CPP.il2cpp_runtime_invoke(ShardManifest_Example.NativeMethodInfoPtr_OnSceneUnloaded_Private_Void_AsyncOperation_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr2, out intPtr);
-		Il2CppException.RaiseExceptionIfNecessary(intPtr);
+		IL2CPP.il2cpp_runtime_invoke(ShardManifest_Example.NativeMethodInfoPtr_OnSceneUnloaded_Private_Void_AsyncOperation_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr2, out exception);
+		Il2CppException.RaiseExceptionIfNecessary(exception);
 	}
 
 	[CallerCount(0)]
@@ -75,10 +75,10 @@ public class ShardManifest_Example : MonoBehaviour
 	public unsafe void Update()
 	{
 		IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-		IntPtr intPtr;
+		IntPtr exception;
 		// Update takes no parameters, so null is passed as the argument array.
-		IL2CPP.il2cpp_runtime_invoke(ShardManifest_Example.NativeMethodInfoPtr_Update_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out intPtr);
-		Il2CppException.RaiseExceptionIfNecessary(intPtr);
+		IL2CPP.il2cpp_runtime_invoke(ShardManifest_Example.NativeMethodInfoPtr_Update_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out exception);
+		Il2CppException.RaiseExceptionIfNecessary(exception);
 	}
 
 	/// <summary>
@@ -89,9 +89,9 @@ public class ShardManifest_Example : MonoBehaviour
 	[CachedScanResults(RefRangeStart = 0, RefRangeEnd = 0, XrefRangeStart = 585573, XrefRangeEnd = 585584, MetadataInitTokenRva = 41142640L, MetadataInitFlagRva = 53680985L)]
 	public unsafe ShardManifest_Example() : this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<ShardManifest_Example>.NativeClassPtr))
 	{
-		IntPtr intPtr;
-		IL2CPP.il2cpp_runtime_invoke(ShardManifest_Example.NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out intPtr);
-		Il2CppException.RaiseExceptionIfNecessary(intPtr);
+		IntPtr exception;
+		IL2CPP.il2cpp_runtime_invoke(ShardManifest_Example.NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out exception);
+		Il2CppException.RaiseExceptionIfNecessary(exception);
 	}
 
 	/// <summary>

@@ -55,12 +55,12 @@ namespace AssetShards
         [Il2CppInterop.Common.Attributes.CachedScanResults(RefRangeStart = 0, RefRangeEnd = 0, XrefRangeStart = 586885, XrefRangeEnd = 586896, MetadataInitTokenRva = 41181628L, MetadataInitFlagRva = 53680971L)]
         public unsafe void RegisterWithManager()
         {
-            System.IntPtr value;
+            System.IntPtr exception;
             IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-            IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_RegisterWithManager_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out value);
+            IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_RegisterWithManager_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out exception);
             // Turns an exception raised inside the native method into a managed throw. Without
             // this check a native failure would go unnoticed by the caller.
-            Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
+            Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(exception);
         }
 
         /// <summary>
@@ -71,10 +71,10 @@ namespace AssetShards
         [Il2CppInterop.Common.Attributes.CachedScanResults(RefRangeStart = 0, RefRangeEnd = 0, XrefRangeStart = 586896, XrefRangeEnd = 586900, MetadataInitTokenRva = 41181576L, MetadataInitFlagRva = 53680972L)]
         public unsafe void DeregisterWithManager()
         {
-            System.IntPtr value;
+            System.IntPtr exception;
             IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-            IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_DeregisterWithManager_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out value);
-            Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
+            IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_DeregisterWithManager_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out exception);
+            Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(exception);
         }
 
         /// <summary>
@@ -94,9 +94,9 @@ namespace AssetShards
         public unsafe AssetShardManifest() : 
                 this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<AssetShards.AssetShardManifest>.NativeClassPtr))
         {
-            System.IntPtr value;
-            IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out value);
-            Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
+            System.IntPtr exception;
+            IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out exception);
+            Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(exception);
         }
 
         /// <summary>
@@ -191,9 +191,9 @@ namespace AssetShards
             public unsafe DictionaryOfStringAndObject() : 
                     this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<AssetShards.AssetShardManifest.DictionaryOfStringAndObject>.NativeClassPtr))
             {
-                System.IntPtr value;
-                IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out value);
-                Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
+                System.IntPtr exception;
+                IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out exception);
+                Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(exception);
             }
             
             /// <summary>

@@ -43,10 +43,10 @@ namespace AssetShards
         [Il2CppInterop.Common.Attributes.CachedScanResults(RefRangeStart = 0, RefRangeEnd = 0, XrefRangeStart = 586908, XrefRangeEnd = 586913, MetadataInitTokenRva = 41181628L, MetadataInitFlagRva = 53680971L)]
         public unsafe void Awake()
         {
-            System.IntPtr value;
+            System.IntPtr exception;
             IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-            IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Awake_Private_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out value);
-            Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
+            IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Awake_Private_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out exception);
+            Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(exception);
         }
 
         /// <summary>
@@ -57,10 +57,10 @@ namespace AssetShards
         [Il2CppInterop.Common.Attributes.CachedScanResults(RefRangeStart = 0, RefRangeEnd = 0, XrefRangeStart = 586913, XrefRangeEnd = 586918, MetadataInitTokenRva = 41181576L, MetadataInitFlagRva = 53680972L)]
         public unsafe void OnDestroy()
         {
-            System.IntPtr value;
+            System.IntPtr exception;
             IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-            IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_OnDestroy_Private_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out value);
-            Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
+            IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_OnDestroy_Private_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out exception);
+            Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(exception);
         }
 
         /// <summary>
@@ -80,9 +80,9 @@ namespace AssetShards
         public unsafe AssetShardManifestLoader() : 
                 this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<AssetShards.AssetShardManifestLoader>.NativeClassPtr))
         {
-            System.IntPtr value;
-            IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out value);
-            Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
+            System.IntPtr exception;
+            IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out exception);
+            Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(exception);
         }
 
         /// <summary>

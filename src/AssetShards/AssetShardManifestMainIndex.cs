@@ -45,9 +45,9 @@ namespace AssetShards
         public unsafe AssetShardManifestMainIndex() : 
                 this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<AssetShards.AssetShardManifestMainIndex>.NativeClassPtr))
         {
-            System.IntPtr value;
-            IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out value);
-            Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
+            System.IntPtr exception;
+            IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out exception);
+            Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(exception);
         }
 
         /// <summary>
@@ -93,9 +93,9 @@ namespace AssetShards
             public unsafe DictionaryOfStringAndString() : 
                     this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<AssetShards.AssetShardManifestMainIndex.DictionaryOfStringAndString>.NativeClassPtr))
             {
-                System.IntPtr value;
-                IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out value);
-                Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(value);
+                System.IntPtr exception;
+                IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out exception);
+                Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(exception);
             }
             
             /// <summary>

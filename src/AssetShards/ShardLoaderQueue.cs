@@ -152,9 +152,9 @@ namespace AssetShards
 		[CachedScanResults(RefRangeStart = 585596, RefRangeEnd = 585598, XrefRangeStart = 585584, XrefRangeEnd = 585596, MetadataInitTokenRva = 41142504L, MetadataInitFlagRva = 53680980L)]
 		public unsafe ShardLoaderQueue() : this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<ShardLoaderQueue>.NativeClassPtr))
 		{
-			IntPtr intPtr;
-			IL2CPP.il2cpp_runtime_invoke(ShardLoaderQueue.NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out intPtr);
-			Il2CppException.RaiseExceptionIfNecessary(intPtr);
+			IntPtr exception;
+			IL2CPP.il2cpp_runtime_invoke(ShardLoaderQueue.NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out exception);
+			Il2CppException.RaiseExceptionIfNecessary(exception);
 		}
 
 		[CallerCount(0)]
@@ -162,11 +162,11 @@ namespace AssetShards
 		public override unsafe string ToString()
 		{
 			IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-			IntPtr intPtr;
+			IntPtr exception;
 			// Resolves the override on the object's actual class before invoking, so a subclass's
 			// ToString runs instead of this class's.
-			IntPtr intPtr2 = IL2CPP.il2cpp_runtime_invoke(IL2CPP.il2cpp_object_get_virtual_method(IL2CPP.Il2CppObjectBaseToPtr(this), ShardLoaderQueue.NativeMethodInfoPtr_ToString_Public_Virtual_String_0), IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out intPtr);
-			Il2CppException.RaiseExceptionIfNecessary(intPtr);
+			IntPtr intPtr2 = IL2CPP.il2cpp_runtime_invoke(IL2CPP.il2cpp_object_get_virtual_method(IL2CPP.Il2CppObjectBaseToPtr(this), ShardLoaderQueue.NativeMethodInfoPtr_ToString_Public_Virtual_String_0), IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, out exception);
+			Il2CppException.RaiseExceptionIfNecessary(exception);
 			// The result is a native string pointer, converted here to a managed string.
 			return IL2CPP.Il2CppStringToManaged(intPtr2);
 		}
